@@ -1,0 +1,102 @@
+using UnityEngine;
+using System;
+using Boo.Lang;
+
+[System.Serializable]
+public class moving_path : MonoBehaviour {
+
+	
+	private float placing_=6.76f;
+		
+	private float placing_pipe=1.7875f;
+	
+	private Vector3 Initial_position= new Vector3(0,-4.65f,0);
+	
+	public GameObject prefab_path;
+	public GameObject prefab_pipe;
+	
+	public GameObject prefab_path_simple;
+	
+	private GameObject next_path;
+	
+	[System.NonSerialized]  public static  int  Game_state;		
+	private int last_state;
+	
+	[System.NonSerialized]  public static  int  score;
+	
+	[System.NonSerialized]  public static  int  high_score_submit;
+	
+	public GUIText gui_text;
+	
+	private int Swidth=800;
+	private int Sheight=1280;
+	
+	public GUISkin guiSkin;
+	
+	private float move_text=-200;
+	
+	public bool new_life;
+	
+	[System.NonSerialized]  public static bool  new_life_taken;
+	
+	[System.NonSerialized]  public static bool  bottom_touch;		
+	private GameObject bird_gui;
+	
+	public virtual void Start() {
+	
+		Vector3 last_pos = new Vector3(0,Initial_position.y,0);
+		
+		PlayerPrefs.SetInt("GameStart",PlayerPrefs.GetInt("GameStart",0)+1);
+	
+		bird_gui = GameObject.Find("gui");
+	
+		Game_state=0;
+		score = 0;
+		move_text = -200;
+	
+	}
+		
+	public virtual void OnGUI() {
+		bird_GUI.AutoResize(800,1280);
+		
+		GUI.BeginGroup(new Rect(0,0,Swidth,Sheight));
+			GUI.Label(new Rect(Swidth/2,move_text,10,10),score.ToString(),guiSkin.customStyles[5]);
+		GUI.EndGroup();
+	}
+	
+	public virtual void Update() {
+		bool  condition_ = true;
+		if (Input.GetKeyUp(KeyCode.Escape)) {
+   			Application.LoadLevel(0);
+		}
+		
+		if(Game_state == 1)
+			move_text = Mathf.Lerp(move_text,200,0.1f);
+		else			{
+			
+			if(((bird_GUI)(bird_gui.GetComponent(typeof(bird_GUI)))).show_score == condition_)
+			{
+				move_text = Mathf.Lerp(move_text,-200,0.1f);
+			
+
+			
+				if(score>PlayerPrefs.GetInt("best",0) && high_score_submit==0)
+				{
+					
+					PlayerPrefs.SetInt("best",score);
+					high_score_submit++;
+				}
+			}
+		}
+		
+		if(Game_state==3 || Game_state==4)
+		{
+			
+			
+		}
+	}
+	
+		public virtual void Main() {
+
+}
+}

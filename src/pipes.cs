@@ -1,0 +1,42 @@
+using UnityEngine;
+
+public class pipes : MonoBehaviour
+{
+private bool destroy_point;
+private GameObject lower_pipe;
+
+public void Start (){
+if(moving_path.Game_state == 3) return;
+var pipe_height = Random.Range(9, 13);
+var local_position = transform.localPosition;
+local_position.y = pipe_height;
+transform.localPosition = local_position;
+lower_pipe = gameObject.transform.FindChild("pipe_D").gameObject;
+}
+
+public void FixedUpdate ()
+{
+if(removefromscene)
+{
+if(!destroy_point)
+{
+// The flag keeps the "point" child from being looked up again after it is destroyed.
+destroy_point = true;
+Destroy(gameObject.transform.FindChild("point").gameObject);
+}
+// Each fixed step closes 5% of the gap toward y = 20, e.g. from y = 10 to 10.5.
+var lerp = Mathf.Lerp(transform.position.y, 20, .05f);
+var position = transform.position;
+position.y = lerp;
+transform.position = position;
+// Detach the lower pipe once so it can slide down while its former parent rises.
+if(lower_pipe.transform.parent!=null) lower_pipe.transform.parent = transform.parent;
+lerp = Mathf.Lerp(lower_pipe.transform.position.y, -20, .05f);
+var lower_position = lower_pipe.transform.position;
+lower_position.y = lerp;
+lower_pipe.transform.position = lower_position;
+}
+}
+
+public bool removefromscene;
+}

@@ -1,0 +1,48 @@
+using UnityEngine;
+[System.Serializable]
+public class transform_pos : MonoBehaviour
+{
+	
+	private Transform transform_;
+	private bool move_tunnels = new bool();
+	public virtual void Start()
+	{
+		transform_ = this.transform;
+	}
+	
+	public virtual void Update()
+	{
+		// States 3 and 4 stop scrolling.
+		if (moving_path.Game_state == 3 || moving_path.Game_state == 4)
+		{
+			return;
+		}
+		// 3.75 units per second, scaled by frame time; at 60 fps that is 0.0625 per frame.
+		float num = transform_.position.x - Time.deltaTime * 3.75f;
+		Vector3 position = transform_.position;
+		position.x = num;
+		transform_.position = position;
+		if (!(transform_.position.x >= -10))
+		{
+			Object.Destroy(gameObject);
+		}
+	}
+	
+	public virtual void Move_Tunnels()
+	{
+		foreach (Transform transformLoopVariable in transform)
+		{
+			Transform go = transformLoopVariable;
+			if (go.name == "pipe")
+			{
+				// Only pipes left of x = 5 are flagged and lose their collider.
+				if (!(go.transform.position.x >= 5))
+				{
+					((pipes) go.GetComponent(typeof(pipes))).removefromscene = true;
+					go.collider2D.enabled = false;
+				}
+			}
+		}
+	}
+	
+}
