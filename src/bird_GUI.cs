@@ -46,7 +46,7 @@ public class bird_GUI : MonoBehaviour {
 	
 	public virtual void OnGUI() {
 		AutoResize(Swidth,Sheight);
-		if(create_birds.game_state==5)
+		if(create_birds.game_state==5 || show_score)
 		{
 			Score_Display();
 		}
@@ -98,7 +98,7 @@ public class bird_GUI : MonoBehaviour {
 		
 		GUI.Button(new Rect(Swidth/2-game_over.width/2, Sheight/2-game_over.height/2,game_over.width, game_over.height),string.Empty,guiSkin.customStyles[1]);
 		
-		GUI.Button(new Rect(Swidth/2-200,Sheight/2,Swidth,Sheight),"Score\t\t"+create_birds.score, guiSkin.customStyles[6]);
+		GUI.Button(new Rect(Swidth/2-200,Sheight/2,Swidth,Sheight),"Score\t\t"+(show_score ? moving_path.score : create_birds.score), guiSkin.customStyles[6]);
 		GUI.Button(new Rect(Swidth/2-200,Sheight/2+50,Swidth,Sheight),"High Score\t\t"+PlayerPrefs.GetInt("best",0), guiSkin.customStyles[6]);
 		
 		GUI.EndGroup();

@@ -66,7 +66,7 @@ public class main_menu_gui : MonoBehaviour {
 		
 		if(GUI.Button(new Rect(Swidth/4 -(play_button.width/2) - button_bubble/2,Sheight-(Sheight/1.5f)-(play_button.height/2) + button_bubble/2,play_button.width+button_bubble,play_button.height-button_bubble),string.Empty,guiSkin.customStyles[1]))
 		{
-			
+			Application.LoadLevel(1);
 		}
 		
 		if(GUI.Button(new Rect(Swidth/4-guide.width/2,Sheight-(Sheight/2)-guide.height/2,guide.width,guide.height),string.Empty,guiSkin.customStyles[2]))
@@ -79,9 +79,7 @@ public class main_menu_gui : MonoBehaviour {
 			
 		}
 		
-		
-		
-		
+		GUI.EndGroup();
 	}
 	
 	public static void  AutoResize ( int  screenWidth , int  screenHeight  ) {

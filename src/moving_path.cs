@@ -45,6 +45,8 @@ public class moving_path : MonoBehaviour {
 	public virtual void Start() {
 	
 		Vector3 last_pos = new Vector3(0,Initial_position.y,0);
+		next_path = (GameObject)Instantiate(prefab_path_simple,last_pos,Quaternion.identity);
+		next_path.transform.parent = transform;
 		
 		PlayerPrefs.SetInt("GameStart",PlayerPrefs.GetInt("GameStart",0)+1);
 	
@@ -53,6 +55,7 @@ public class moving_path : MonoBehaviour {
 		Game_state=0;
 		score = 0;
 		move_text = -200;
+		bird_GUI.loading_status=0;
 	
 	}
 		
@@ -89,10 +92,34 @@ public class moving_path : MonoBehaviour {
 			}
 		}
 		
+		moving_level.states_L_game=Game_state;
+		
+		if(next_path.transform.position.x<=0)
+		{
+			next_path = (GameObject)Instantiate(prefab_path,next_path.transform.position+new Vector3(placing_,0,0),Quaternion.identity);
+			next_path.transform.parent = transform;
+			GameObject pipe = (GameObject)Instantiate(prefab_pipe,next_path.transform.position+new Vector3(placing_pipe,0,0),Quaternion.identity);
+			pipe.name = "pipe";
+			pipe.transform.parent = next_path.transform;
+		}
+		
+		if(new_life)
+		{
+			new_life=false;
+			foreach(Transform path in transform)
+				((transform_pos)path.GetComponent(typeof(transform_pos))).Move_Tunnels();
+			Transform bird = GameObject.Find("bird").transform;
+			bird.position = new Vector3(bird.position.x,0,bird.position.z);
+			Game_state=0;
+		}
+		
 		if(Game_state==3 || Game_state==4)
 		{
-			
-			
+			if(bird_GUI.loading_status==0)
+			{
+				bird_GUI.loading_status=1;
+				((bird_GUI)(bird_gui.GetComponent(typeof(bird_GUI)))).loading_screen.SetActive(true);
+			}
 		}
 	}
 	

@@ -20,9 +20,10 @@ if(removefromscene)
 {
 if(!destroy_point)
 {
-// The flag keeps the "point" child from being looked up again after it is destroyed.
+// The flag keeps the "point" child from being looked up again; the bird may have taken it already.
 destroy_point = true;
-Destroy(gameObject.transform.FindChild("point").gameObject);
+var point = gameObject.transform.FindChild("point");
+if(point!=null) Destroy(point.gameObject);
 }
 // Each fixed step closes 5% of the gap toward y = 20, e.g. from y = 10 to 10.5.
 var lerp = Mathf.Lerp(transform.position.y, 20, .05f);
