@@ -13,7 +13,7 @@ namespace UnityEngine {
 		public static Action<int> loader;
 		internal static int pending_level = -1;
 
-		public static void Say(string line) {
+		internal static void Say(string line) {
 			log.Add(line);
 			Console.WriteLine(line);
 		}
@@ -69,7 +69,7 @@ namespace UnityEngine {
 		}
 
 		// Like the engine's console: an exception from a script is printed and the caller goes on.
-		public static void Call(Component c, string message, params object[] args) {
+		internal static void Call(Component c, string message, params object[] args) {
 			MethodInfo m = c.GetType().GetMethod(message, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
 			if(m == null) return;
 			try {
