@@ -54,6 +54,8 @@ public class create_birds : MonoBehaviour {
 	public virtual void FixedUpdate() {
 		if(total_birds<=level_up_limit)
 		{
+			if(total_birds==birds.Length)
+				System.Array.Resize(ref birds,level_up_limit+1);
 			birds[total_birds] = (GameObject)Instantiate(bird_prefab, new Vector3(0,6,0), Quaternion.identity);
 			birds[total_birds].SetActive(false);
 			total_birds++;	

@@ -15,6 +15,7 @@ namespace UnityEngine {
 
 		internal static void Begin() {
 			matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, Vector3.one);
+			if(groups.Count > 0) Engine.Say("GUI Error: a group was begun and not ended");
 			groups.Clear();
 			offset = new Vector2(0, 0);
 			drawn.Clear();

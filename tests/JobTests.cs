@@ -197,6 +197,9 @@ public class JobTests {
 		Assert.Equal(1, create_birds.score);
 		Run("frames 700");
 		Assert.Equal(4, Host.Part<create_birds>(Find("spawner")).speed);
+		// Level 9 needs more than the first 200 birds.
+		Run("frames 9000");
+		Assert.Equal(12, Host.Part<create_birds>(Find("spawner")).speed);
 		Run("move bird 0 -7", "frames 2");
 		Assert.Equal(5, create_birds.game_state);
 		Assert.Equal(1, Pref("best"));
@@ -219,6 +222,7 @@ public class JobTests {
 	[Fact]
 	public void The_landscape_menu_play_loads_the_run() {
 		Play(3, "frames 1", "click 600 420", "frames 1");
+		Assert.DoesNotContain("GUI Error: a group was begun and not ended", Engine.log);
 		Assert.Equal(1, Application.loadedLevel);
 	}
 }
