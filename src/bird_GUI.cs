@@ -69,11 +69,11 @@ public class bird_GUI : MonoBehaviour {
 			
 		}
 		
-		Texture back = (Texture)guiSkin.customStyles[15].normal.background;
+		Texture back = guiSkin.customStyles[15].normal.background;
 		if(GUI.Button(new Rect(Swidth/2-(back.width/2) + 130,Sheight/2-(back.height/2) +250,back.width,back.height),string.Empty,guiSkin.customStyles[15]))
 			Application.LoadLevel(0);
 		
-		back = (Texture)guiSkin.customStyles[4].normal.background;
+		back = guiSkin.customStyles[4].normal.background;
 		
 		if(GUI.Button(new Rect(26,258,back.width,back.height),string.Empty,guiSkin.customStyles[4]))
 		{
@@ -83,7 +83,7 @@ public class bird_GUI : MonoBehaviour {
 			
 		}
 		
-		back = (Texture)guiSkin.customStyles[3].normal.background;
+		back = guiSkin.customStyles[3].normal.background;
 		
 		
 		if(GUI.Button(new Rect(26,173,back.width,back.height),string.Empty,guiSkin.customStyles[3]))

@@ -64,8 +64,7 @@ public class create_birds : MonoBehaviour {
 	}
 	
 	public virtual void Update() {
-		bool  condition_= true;
-		if(post_score==condition_)
+		if(post_score)
 		{
 			post_score_object.SetActive(true);
 			post_score=false;

@@ -86,13 +86,13 @@ public class main_GUI : MonoBehaviour {
 			Application.LoadLevel(1);
 		}
 		
-		back = (Texture)guiSkin.customStyles[9].normal.background;
+		back = guiSkin.customStyles[9].normal.background;
 		
 		if(GUI.Button(new Rect(Swidth/2-(back.width/2) - button_bubble/2,(Sheight/1.5f) + 100-(back.height/2) + button_bubble/2,back.width+button_bubble,back.height-button_bubble),string.Empty,guiSkin.customStyles[9]))
 			show_score.SetActive(true);
 		
 		
-		back = (Texture)guiSkin.customStyles[4].normal.background;
+		back = guiSkin.customStyles[4].normal.background;
 		
 		if(GUI.Button(new Rect(475,1060,back.width,back.height),string.Empty,guiSkin.customStyles[4]))
 		{
@@ -100,7 +100,7 @@ public class main_GUI : MonoBehaviour {
 			audio.Play();
 		}
 		
-		back = (Texture)guiSkin.customStyles[3].normal.background;
+		back = guiSkin.customStyles[3].normal.background;
 		
 		if(GUI.Button(new Rect(270,1060,back.width,back.height),string.Empty,guiSkin.customStyles[3]))
 		{

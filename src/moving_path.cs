@@ -68,7 +68,6 @@ public class moving_path : MonoBehaviour {
 	}
 	
 	public virtual void Update() {
-		bool  condition_ = true;
 		if (Input.GetKeyUp(KeyCode.Escape)) {
    			Application.LoadLevel(0);
 		}
@@ -77,7 +76,7 @@ public class moving_path : MonoBehaviour {
 			move_text = Mathf.Lerp(move_text,200,0.1f);
 		else			{
 			
-			if(((bird_GUI)(bird_gui.GetComponent(typeof(bird_GUI)))).show_score == condition_)
+			if(((bird_GUI)(bird_gui.GetComponent(typeof(bird_GUI)))).show_score)
 			{
 				move_text = Mathf.Lerp(move_text,-200,0.1f);
 			

@@ -4,10 +4,10 @@ public class transform_pos : MonoBehaviour
 {
 	
 	private Transform transform_;
-	private bool move_tunnels = new bool();
+	private bool move_tunnels;
 	public virtual void Start()
 	{
-		transform_ = this.transform;
+		transform_ = transform;
 	}
 	
 	public virtual void Update()
@@ -24,19 +24,18 @@ public class transform_pos : MonoBehaviour
 		transform_.position = position;
 		if (!(transform_.position.x >= -10))
 		{
-			Object.Destroy(gameObject);
+			Destroy(gameObject);
 		}
 	}
 	
 	public virtual void Move_Tunnels()
 	{
-		foreach (Transform transformLoopVariable in transform)
+		foreach (Transform go in transform)
 		{
-			Transform go = transformLoopVariable;
 			if (go.name == "pipe")
 			{
 				// Only pipes left of x = 5 are flagged and lose their collider.
-				if (!(go.transform.position.x >= 5))
+				if (!(go.position.x >= 5))
 				{
 					((pipes) go.GetComponent(typeof(pipes))).removefromscene = true;
 					go.collider2D.enabled = false;

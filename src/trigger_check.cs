@@ -44,7 +44,7 @@ public class trigger_check : MonoBehaviour
 			audio.Play();
 			((eggs_collect) other.transform.FindChild("egg-s").GetComponent(typeof(eggs_collect))).enabled = true;
 			// The egg is detached first, or destroying the point object would destroy it too.
-			other.transform.FindChild("egg-s").transform.parent = null;
+			other.transform.FindChild("egg-s").parent = null;
 			Destroy(other.gameObject);
 		}
 	}
