@@ -60,7 +60,7 @@ public class moving_path : MonoBehaviour {
 	}
 		
 	public virtual void OnGUI() {
-		bird_GUI.AutoResize(800,1280);
+		bird_GUI.AutoResize(Swidth,Sheight);
 		
 		GUI.BeginGroup(new Rect(0,0,Swidth,Sheight));
 			GUI.Label(new Rect(Swidth/2,move_text,10,10),score.ToString(),guiSkin.customStyles[5]);
