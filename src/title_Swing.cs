@@ -14,12 +14,12 @@ increment = true;
 
 public void Update ()
 {
-if(!(button_bubble <= bubble_max))
+if(button_bubble > bubble_max)
 {
 decrement = false;
 increment = true;
 }
-if(!(button_bubble >= bubble_min))
+if(button_bubble < bubble_min)
 {
 decrement = true;
 increment = false;

@@ -22,7 +22,7 @@ public class transform_pos : MonoBehaviour
 		Vector3 position = transform_.position;
 		position.x = num;
 		transform_.position = position;
-		if (!(transform_.position.x >= -10))
+		if (transform_.position.x < -10)
 		{
 			Destroy(gameObject);
 		}
@@ -35,7 +35,7 @@ public class transform_pos : MonoBehaviour
 			if (go.name == "pipe")
 			{
 				// Only pipes left of x = 5 are flagged and lose their collider.
-				if (!(go.position.x >= 5))
+				if (go.position.x < 5)
 				{
 					((pipes) go.GetComponent(typeof(pipes))).removefromscene = true;
 					go.collider2D.enabled = false;
