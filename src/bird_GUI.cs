@@ -105,8 +105,8 @@ public class bird_GUI : MonoBehaviour {
 	}
 	
 	public virtual void Add_Audio_Component() {
-		AudioSource c = ((AudioSource)(gameObject.AddComponent((typeof(AudioSource))))) ;
-		c.playOnAwake=false;
+		AudioSource source = ((AudioSource)(gameObject.AddComponent((typeof(AudioSource))))) ;
+		source.playOnAwake=false;
 		button_clip = (AudioClip)Resources.Load("button click");
 	}
 	

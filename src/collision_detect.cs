@@ -22,8 +22,8 @@ public class collision_detect : MonoBehaviour {
 	}
 	
 	public virtual void Add_Audio_Component() {
-		AudioSource c = ((AudioSource)(gameObject.AddComponent((typeof(AudioSource))))) ;
-		c.playOnAwake=false;
+		AudioSource source = ((AudioSource)(gameObject.AddComponent((typeof(AudioSource))))) ;
+		source.playOnAwake=false;
 		score_clip = (AudioClip)Resources.Load("score");
 	}
 	

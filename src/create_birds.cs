@@ -142,8 +142,8 @@ public class create_birds : MonoBehaviour {
 	}
 	
 	public virtual void Add_Audio_Component() {
-		AudioSource c = ((AudioSource)(gameObject.AddComponent((typeof(AudioSource))))) ;
-		c.playOnAwake=false;
+		AudioSource source = ((AudioSource)(gameObject.AddComponent((typeof(AudioSource))))) ;
+		source.playOnAwake=false;
 		
 		dead_clip = (AudioClip)Resources.Load("dead2");
 		audio.clip = dead_clip;

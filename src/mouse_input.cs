@@ -19,8 +19,8 @@ public class mouse_input : MonoBehaviour {
 	private AudioClip dead_clip;
 	
 	public virtual void Start() {
-		AudioSource c = ((AudioSource)(gameObject.AddComponent((typeof(AudioSource))))) ;
-		c.playOnAwake=false;
+		AudioSource source = ((AudioSource)(gameObject.AddComponent((typeof(AudioSource))))) ;
+		source.playOnAwake=false;
 		
 		fly_clip = (AudioClip)Resources.Load("fly");
 		dead_clip = (AudioClip)Resources.Load("dead2");

@@ -17,8 +17,8 @@ public class trigger_check : MonoBehaviour
 	
 	public virtual void Start()
 	{
-		AudioSource tempAudio = (AudioSource) gameObject.AddComponent(typeof(AudioSource));
-		tempAudio.playOnAwake = false;
+		AudioSource source = (AudioSource) gameObject.AddComponent(typeof(AudioSource));
+		source.playOnAwake = false;
 		score_clip = (AudioClip) Resources.Load("score");
 		death_clip = (AudioClip) Resources.Load("dead");
 	}
