@@ -11,7 +11,7 @@ public class mouse_input : MonoBehaviour {
 	
 	public float move_bird;
 	
-	private float thresholding;
+	private float vertical_speed;
 	
 	private float bird_rotation;
 	
@@ -41,7 +41,7 @@ public class mouse_input : MonoBehaviour {
 		max_position = bird.transform.position.y+1;
 		
 		move_bird=0;
-		thresholding = 0;
+		vertical_speed = 0;
 		bird_state = 1;	
 		
 		move_bird = 0;
@@ -49,20 +49,20 @@ public class mouse_input : MonoBehaviour {
 	
 	[System.NonSerialized]  public static  bool  bottom_touch;
 	
-	public virtual void Threshold_( bool  condition_  ) {
-		if(condition_)
+	public virtual void Threshold_( bool  going_up  ) {
+		if(going_up)
 		{
-			thresholding+=Time.deltaTime*62;
+			vertical_speed+=Time.deltaTime*62;
 			bird_rotation += Time.deltaTime*62;
 		}
 		else
 		{
-			thresholding-=Time.deltaTime*18;
+			vertical_speed-=Time.deltaTime*18;
 			bird_rotation += Time.deltaTime*12;
 		}
 		
 		
-		thresholding = Mathf.Clamp(thresholding,-8,5);
+		vertical_speed = Mathf.Clamp(vertical_speed,-8,5);
 	}
 	
 	public virtual void Update() {
@@ -76,13 +76,13 @@ public class mouse_input : MonoBehaviour {
 		{
 			Threshold_(true);
 
-			float new_y = bird.transform.position.y + (Time.deltaTime)*thresholding;
+			float new_y = bird.transform.position.y + (Time.deltaTime)*vertical_speed;
 			
 			Vector3 new_pos = bird.transform.position;
 			new_pos.y= new_y;
 			bird.transform.position = new_pos;
 			
-			move_bird+= Time.deltaTime*thresholding;
+			move_bird+= Time.deltaTime*vertical_speed;
 			
 			if(bird.transform.rotation.z<0.45f)
 			{
@@ -94,10 +94,10 @@ public class mouse_input : MonoBehaviour {
 			}
 			
 			float new_rot_z = Mathf.Clamp(bird.transform.rotation.z,-0.9f,0.35f);
-			Quaternion new_rot1 = bird.transform.rotation;
-			new_rot1.z = new_rot_z;
+			Quaternion clamped_rot = bird.transform.rotation;
+			clamped_rot.z = new_rot_z;
 			
-			bird.transform.rotation = new_rot1;
+			bird.transform.rotation = clamped_rot;
 				
 				
 		}
@@ -106,7 +106,7 @@ public class mouse_input : MonoBehaviour {
 		{
 			Threshold_(false);
 			
-			float new_y = bird.transform.position.y + Time.deltaTime*thresholding;
+			float new_y = bird.transform.position.y + Time.deltaTime*vertical_speed;
 			Vector3 new_pos = bird.transform.position;
 			new_pos.y= new_y;
 			bird.transform.position = new_pos;
@@ -118,10 +118,10 @@ public class mouse_input : MonoBehaviour {
 			bird.transform.rotation = new_rot;
 			
 			new_rot_z = Mathf.Clamp(bird.transform.rotation.z,-0.65f,0.35f);
-			Quaternion new_rot1 = bird.transform.rotation;
-			new_rot1.z = new_rot_z;
+			Quaternion clamped_rot = bird.transform.rotation;
+			clamped_rot.z = new_rot_z;
 			
-			bird.transform.rotation = new_rot1;
+			bird.transform.rotation = clamped_rot;
 		}
 		
 		
