@@ -109,22 +109,22 @@ public class create_birds : MonoBehaviour {
 			
 			if(time_count>1 && game_state==1)
 			{
-				int val = UnityEngine.Random.Range(-1,2);
-				if(val!=0)
+				int direction = UnityEngine.Random.Range(-1,2);
+				if(direction!=0)
 				{
 				
 					if(level >= 5)
-						last_pos+=1*val;				
+						last_pos+=1*direction;				
 					else
-						last_pos+= (2.5f-(0.5f*level))*val;
+						last_pos+= (2.5f-(0.5f*level))*direction;
 				
 					last_pos = Mathf.Clamp(last_pos,-limit_screen,limit_screen);
 				}
 				else
 				{
 									
-					val = UnityEngine.Random.Range(-1,2);
-					last_pos+= (2.5f-(0.5f*level))*val;
+					direction = UnityEngine.Random.Range(-1,2);
+					last_pos+= (2.5f-(0.5f*level))*direction;
 				
 					last_pos = Mathf.Clamp(last_pos,-limit_screen,limit_screen);
 				}

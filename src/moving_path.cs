@@ -6,7 +6,7 @@ using Boo.Lang;
 public class moving_path : MonoBehaviour {
 
 	
-	private float placing_=6.76f;
+	private float placing_path=6.76f;
 		
 	private float placing_pipe=1.7875f;
 	
@@ -95,7 +95,7 @@ public class moving_path : MonoBehaviour {
 		
 		if(next_path.transform.position.x<=0)
 		{
-			next_path = (GameObject)Instantiate(prefab_path,next_path.transform.position+new Vector3(placing_,0,0),Quaternion.identity);
+			next_path = (GameObject)Instantiate(prefab_path,next_path.transform.position+new Vector3(placing_path,0,0),Quaternion.identity);
 			next_path.transform.parent = transform;
 			GameObject pipe = (GameObject)Instantiate(prefab_pipe,next_path.transform.position+new Vector3(placing_pipe,0,0),Quaternion.identity);
 			pipe.name = "pipe";

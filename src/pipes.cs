@@ -26,15 +26,15 @@ var point = gameObject.transform.FindChild("point");
 if(point!=null) Destroy(point.gameObject);
 }
 // Each fixed step closes 5% of the gap toward y = 20, e.g. from y = 10 to 10.5.
-var lerp = Mathf.Lerp(transform.position.y, 20, .05f);
+var new_y = Mathf.Lerp(transform.position.y, 20, .05f);
 var position = transform.position;
-position.y = lerp;
+position.y = new_y;
 transform.position = position;
 // Detach the lower pipe once so it can slide down while its former parent rises.
 if(lower_pipe.transform.parent!=null) lower_pipe.transform.parent = transform.parent;
-lerp = Mathf.Lerp(lower_pipe.transform.position.y, -20, .05f);
+new_y = Mathf.Lerp(lower_pipe.transform.position.y, -20, .05f);
 var lower_position = lower_pipe.transform.position;
-lower_position.y = lerp;
+lower_position.y = new_y;
 lower_pipe.transform.position = lower_position;
 }
 }

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class title_Swing : MonoBehaviour
 {
-private float button_bubble;
+private float offset;
 public float bubble_max;
 public float bubble_min;
 public float animatin_speed;
@@ -14,23 +14,23 @@ increment = true;
 
 public void Update ()
 {
-if(button_bubble > bubble_max)
+if(offset > bubble_max)
 {
 decrement = false;
 increment = true;
 }
-if(button_bubble < bubble_min)
+if(offset < bubble_min)
 {
 decrement = true;
 increment = false;
 }
 // Increment lowers the offset and decrement raises it; they flip once the offset leaves the
 // bubble_min to bubble_max range.
-if(increment) button_bubble -= Time.deltaTime * animatin_speed;
-if(decrement) button_bubble += Time.deltaTime * animatin_speed;
+if(increment) offset -= Time.deltaTime * animatin_speed;
+if(decrement) offset += Time.deltaTime * animatin_speed;
 var position = transform.position;
 // The offset is added every frame, so it acts as a speed.
-position.y = transform.position.y + button_bubble;
+position.y = transform.position.y + offset;
 transform.position = position;
 }
 }

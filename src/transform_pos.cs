@@ -18,9 +18,9 @@ public class transform_pos : MonoBehaviour
 			return;
 		}
 		// 3.75 units per second, scaled by frame time; at 60 fps that is 0.0625 per frame.
-		float num = transform_.position.x - Time.deltaTime * 3.75f;
+		float new_x = transform_.position.x - Time.deltaTime * 3.75f;
 		Vector3 position = transform_.position;
-		position.x = num;
+		position.x = new_x;
 		transform_.position = position;
 		if (transform_.position.x < -10)
 		{
@@ -30,15 +30,15 @@ public class transform_pos : MonoBehaviour
 	
 	public virtual void Move_Tunnels()
 	{
-		foreach (Transform go in transform)
+		foreach (Transform child in transform)
 		{
-			if (go.name == "pipe")
+			if (child.name == "pipe")
 			{
 				// Only pipes left of x = 5 are flagged and lose their collider.
-				if (go.position.x < 5)
+				if (child.position.x < 5)
 				{
-					((pipes) go.GetComponent(typeof(pipes))).removefromscene = true;
-					go.collider2D.enabled = false;
+					((pipes) child.GetComponent(typeof(pipes))).removefromscene = true;
+					child.collider2D.enabled = false;
 				}
 			}
 		}
