@@ -49,7 +49,7 @@ public class mouse_input : MonoBehaviour {
 	
 	[System.NonSerialized]  public static  bool  bottom_touch;
 	
-	public virtual void Threshold_( bool  going_up  ) {
+	public virtual void Change_Speed( bool  going_up  ) {
 		if(going_up)
 		{
 			vertical_speed+=Time.deltaTime*62;
@@ -74,7 +74,7 @@ public class mouse_input : MonoBehaviour {
 		
 		if(bird_state==1)
 		{
-			Threshold_(true);
+			Change_Speed(true);
 
 			float new_y = bird.transform.position.y + (Time.deltaTime)*vertical_speed;
 			
@@ -104,7 +104,7 @@ public class mouse_input : MonoBehaviour {
 		
 		if(bird_state==0)
 		{
-			Threshold_(false);
+			Change_Speed(false);
 			
 			float new_y = bird.transform.position.y + Time.deltaTime*vertical_speed;
 			Vector3 new_pos = bird.transform.position;
